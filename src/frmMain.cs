@@ -597,10 +597,11 @@ namespace Admin
             {
                 Process p = new Process();
 
-                p.StartInfo.FileName = sProgram;
+                // Off Windows the program is started without its quotes and with forward slashes.
+                p.StartInfo.FileName = Path.DirectorySeparatorChar == '\\' ? sProgram : sProgram.Trim('"').Replace('\\', '/');
                 p.EnableRaisingEvents = true;
                 p.StartInfo.Arguments = sArgument1;
-                p.StartInfo.WorkingDirectory = sArgument2;
+                p.StartInfo.WorkingDirectory = Path.DirectorySeparatorChar == '\\' ? sArgument2 : sArgument2.Replace('\\', '/');
                 p.StartInfo.UseShellExecute = false;
                 p.StartInfo.CreateNoWindow = true;
                 p.StartInfo.RedirectStandardOutput = true;

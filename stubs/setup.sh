@@ -1,5 +1,6 @@
 # Sourced by stubs/start.sh and the README's test command. Prepares this machine for the
-# administration tool: Mono, Xvfb and PostgreSQL from Debian's packages, the stand-in of the
+# administration tool: Mono, Xvfb and PostgreSQL from Debian's packages, PostgreSQL's server on
+# 127.0.0.1:5432 with the PL/v8 stand-in and the database belritro, the stand-in of the
 # product's installation folder in a working folder outside the checkout, and the Mono registry
 # (HKLM\SOFTWARE\belritro GmbH\belritro and the product's services, each Running).
 STUBS="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"
@@ -15,6 +16,16 @@ fi
 
 if [ ! -d "$BELRITRO_WORK/install" ]; then
     mkdir -p "$BELRITRO_WORK" && cp -a "$STUBS/install" "$BELRITRO_WORK/install"
+fi
+
+pg_version="$(ls /usr/share/postgresql | sort -V | tail -n 1)"
+cp "$STUBS"/plv8/* "/usr/share/postgresql/$pg_version/extension/"
+pg_ctlcluster "$pg_version" main status >/dev/null || pg_ctlcluster "$pg_version" main start
+pg() { runuser -u postgres -- psql -qAt "$@"; }
+pg -c "ALTER USER postgres PASSWORD 'postgres'"
+if [ -z "$(pg -c "SELECT 1 FROM pg_database WHERE datname = 'belritro'")" ]; then
+    pg -c "CREATE DATABASE belritro" && pg -d belritro -c "CREATE EXTENSION plv8"
+    bash "$STUBS/install/releases/current/bin/console" ap:install >/dev/null
 fi
 
 export MONO_IOMAP=all

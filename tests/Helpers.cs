@@ -99,7 +99,9 @@ namespace Admin.Tests
             {
                 Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => !(f is frmMain) && f.Visible);
                 if (dialog == null || seen.Count >= answers.Length) return;
-                seen.Add(string.Join(" ", dialog.Controls.Cast<Control>().Select(c => c.Text).Concat(new[] { dialog.Text })));
+                // Mono's message box paints its text; it keeps it in the field msgbox_text.
+                FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                seen.Add(text != null ? (string)text.GetValue(dialog) : dialog.Text);
                 answers[seen.Count - 1](dialog);
                 if (seen.Count == answers.Length) timer.Dispose();
             };
@@ -111,6 +113,32 @@ namespace Admin.Tests
         public static void Ok(Form dialog)
         {
             dialog.Close();
+        }
+
+        /// <summary>Types the value into an input box and presses OK.</summary>
+        public static Action<Form> Type(string value)
+        {
+            return dialog =>
+            {
+                dialog.Controls.OfType<TextBox>().Single().Text = value;
+                dialog.DialogResult = DialogResult.OK;
+            };
+        }
+
+        public static object Sql(string database, string sql, params object[] values)
+        {
+            using (var conn = new Npgsql.NpgsqlConnection("Server=127.0.0.1;Port=5432;User Id=postgres;Password=postgres;Database=" + database))
+            using (var cmd = new Npgsql.NpgsqlCommand(sql, conn))
+            {
+                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("p" + i, values[i]);
+                conn.Open();
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        public static bool DatabaseExists(string database)
+        {
+            return Sql("postgres", "SELECT count(*) FROM pg_database WHERE datname = @p0", database).Equals(1L);
         }
 
         public static void Run(string program, params string[] args)

@@ -1,0 +1,1 @@
+-- Stand-in for the PL/v8 extension: creates nothing.
