@@ -125,6 +125,16 @@ namespace Admin.Tests
             };
         }
 
+        /// <summary>Types the path into a file dialog's file name and presses Open.</summary>
+        public static Action<Form> Choose(string path)
+        {
+            return dialog =>
+            {
+                dialog.Controls.Cast<Control>().Where(c => c.GetType() == typeof(ComboBox)).ElementAt(1).Text = path;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            };
+        }
+
         public static object Sql(string database, string sql, params object[] values)
         {
             using (var conn = new Npgsql.NpgsqlConnection("Server=127.0.0.1;Port=5432;User Id=postgres;Password=postgres;Database=" + database))
