@@ -76,7 +76,9 @@ namespace Admin.Tests
             string exe = Path.Combine(Install.Repo, "src", "bin", configuration, "net48", "Admin.exe");
             using (Process admin = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" \"" + string.Format(argument, folder) + "\"") { UseShellExecute = false }))
             {
-                Assert.True(admin.WaitForExit(120000));
+                bool exited = admin.WaitForExit(60000);
+                if (!exited) admin.Kill();
+                Assert.True(exited);
             }
 
             string zip = Directory.GetFiles(folder).Single();

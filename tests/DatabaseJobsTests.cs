@@ -53,29 +53,18 @@ namespace Admin.Tests
             form.Close();
         }
 
-        [Fact]
-        public void JobsTruncateEmptiesJobTable()
+        [Theory]
+        [InlineData("btnJobsTruncate", "job", "name")]
+        [InlineData("btnDeleteLiz", "license_hash", "hash")]
+        public void TruncateButtonEmptiesItsTable(string button, string table, string column)
         {
-            Install.Sql("belritro", "INSERT INTO job (name) VALUES (@p0)", "mail");
+            Install.Sql("belritro", "INSERT INTO " + table + " (" + column + ") VALUES (@p0)", "row");
             frmMain form = install.Open();
 
             Install.Answer(Install.Ok);
-            Install.Click(form, "btnJobsTruncate");
+            Install.Click(form, button);
 
-            Assert.Equal(0L, Install.Sql("belritro", "SELECT count(*) FROM job"));
-            form.Close();
-        }
-
-        [Fact]
-        public void LicenceButtonEmptiesLicenseHashTable()
-        {
-            Install.Sql("belritro", "INSERT INTO license_hash (hash) VALUES (@p0)", "abc");
-            frmMain form = install.Open();
-
-            Install.Answer(Install.Ok);
-            Install.Click(form, "btnDeleteLiz");
-
-            Assert.Equal(0L, Install.Sql("belritro", "SELECT count(*) FROM license_hash"));
+            Assert.Equal(0L, Install.Sql("belritro", "SELECT count(*) FROM " + table));
             form.Close();
         }
 

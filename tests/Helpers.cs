@@ -33,6 +33,7 @@ namespace Admin.Tests
             {
                 key.SetValue("Path", Dir + "/");
                 key.SetValue("DataPath", DataDir + "/");
+                key.Flush();
             }
             foreach (string service in Services) SetService(service, "Running");
         }
