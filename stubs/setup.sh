@@ -20,7 +20,7 @@ fi
 
 pg_version="$(ls /usr/share/postgresql | sort -V | tail -n 1)"
 cp "$STUBS"/plv8/* "/usr/share/postgresql/$pg_version/extension/"
-pg_ctlcluster "$pg_version" main status >/dev/null || pg_ctlcluster "$pg_version" main start
+pg_isready -q -h 127.0.0.1 -p 5432 || pg_ctlcluster "$pg_version" main start
 pg() { runuser -u postgres -- psql -qAt "$@"; }
 pg -c "ALTER USER postgres PASSWORD 'postgres'"
 if [ -z "$(pg -c "SELECT 1 FROM pg_database WHERE datname = 'belritro'")" ]; then
