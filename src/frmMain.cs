@@ -514,7 +514,7 @@ namespace Admin
             ControlService("belritro_redis", sAction, false);
             try
             {
-                ControlService("belritro_middleware", sAction, false);
+                ControlService("belritro_middleware", sAction, true);
             }
             catch { }
         }
@@ -748,6 +748,7 @@ namespace Admin
             {
                 var conn = CreateConnection(edtPGServer.Text, edtPGPort.Text, edtPGUser.Text, edtPGPassword.Text, sDatabase);
                 conn.Open();
+                conn.Close();
                 result = true;
             }
             catch (Exception)
@@ -779,8 +780,14 @@ namespace Admin
             conn.Open();
             cmd.Connection = conn;
             cmd.CommandText = "CREATE EXTENSION PLV8";
-            cmd.ExecuteNonQuery();
-            conn.Close();
+            try
+            {
+                cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                conn.Close();
+            }
         }
 
         private void btnCreateDatabase_Click(object sender, EventArgs e)
@@ -923,8 +930,11 @@ namespace Admin
 
             // No --format is given, so pg_restore detects the custom archive by itself. The target
             // database must already exist, which is why CreateDatabase runs before this thread
-            // starts. This step uses the form fields, not parameters.ini.
-            sCommand = "\"--dbname=postgresql://" + edtPGUser.Text + ":" + edtPGPassword.Text + "@" + edtPGServer.Text + ":" + edtPGPort.Text + "/" + sRestoreDB + "\" --verbose \"" + sBackupDB + @"""";
+            // starts. This step uses the form fields, not parameters.ini, read on the UI thread.
+            Invoke((MethodInvoker)delegate
+            {
+                sCommand = "\"--dbname=postgresql://" + edtPGUser.Text + ":" + edtPGPassword.Text + "@" + edtPGServer.Text + ":" + edtPGPort.Text + "/" + sRestoreDB + "\" --verbose \"" + sBackupDB + @"""";
+            });
 
             ExecuteCommand(@"""" + sPGRestore + @"""", sCommand, sPGWorkingDir, false);
 
@@ -1007,6 +1017,7 @@ namespace Admin
                         // overwritten. That folder is deleted once its contents have been moved
                         // into the installation.
                         zip.ExtractAll(sDataPath + @"restore", ExtractExistingFileAction.OverwriteSilently);
+                        zip.Dispose();
                         sBackupDB = sDataPath + @"restore\belritro.backup";
                     }
                     else
@@ -1143,8 +1154,14 @@ namespace Admin
             sSQL += " password='<ADMIN_PASSWORD_HASH>', type='USER', active=true, deleted_at=NULL, deleted_by=NULL";
             sSQL += " WHERE id=1 OR login ='admin' OR login ='system'; ";
             cmd.CommandText = sSQL;
-            cmd.ExecuteNonQuery();
-            conn.Close();
+            try
+            {
+                cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                conn.Close();
+            }
 
             MessageBox.Show("Das Kennwort wurde geändert!");
         }
@@ -1245,7 +1262,7 @@ namespace Admin
             try
             {
 
-                string sTimestamp = DateTime.Now.ToString("yyyyMMdd_hhmmss");
+                string sTimestamp = DateTime.Now.ToString("yyyyMMdd_HHmmss");
                 string sPath = "";
 
                 ZipFile compressed = new ZipFile();
@@ -1481,8 +1498,14 @@ namespace Admin
             // references this one through a foreign key, and the exception is not caught here.
             sSQL = "truncate job";
             cmd.CommandText = sSQL;
-            cmd.ExecuteNonQuery();
-            conn.Close();
+            try
+            {
+                cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                conn.Close();
+            }
 
             MessageBox.Show("Tabelle Jobs wurde gelöscht!");
         }
