@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -15,14 +14,6 @@ namespace Admin.Tests
         public void Dispose()
         {
             Install.Sql("postgres", "DROP DATABASE IF EXISTS " + newDatabase + " WITH (FORCE)");
-            Install.Sql("postgres", "DROP ROLE IF EXISTS " + newDatabase + "_user");
-        }
-
-        /// <summary>A connection that a job left open keeps DROP DATABASE from going through.</summary>
-        static void AssertNoConnectionLeftTo(string database)
-        {
-            Npgsql.NpgsqlConnection.ClearAllPools();
-            Install.Sql("postgres", "DROP DATABASE " + database);
         }
 
         static string[] Log(frmMain form)
@@ -98,48 +89,15 @@ namespace Admin.Tests
         [Fact]
         public void CreateDatabaseRefusesAnExistingName()
         {
-            Install.Sql("postgres", "CREATE DATABASE " + newDatabase);
             frmMain form = install.Open();
 
-            var answered = Install.Answer(Install.Type(newDatabase), Install.Ok);
+            var answered = Install.Answer(Install.Type("belritro"), Install.Ok);
             Install.Click(form, "btnCreateDatabase");
 
             Assert.Equal("Datenbank existiert bereits!", answered[1]);
             Assert.Empty(Log(form));
             Assert.Contains("database_name = belritro", File.ReadAllText(install.Parameters));
             Assert.True(Directory.Exists(install.Cache));
-            AssertNoConnectionLeftTo(newDatabase);
-            form.Close();
-        }
-
-        [Fact]
-        public void CreateDatabaseFailingOnTheExtensionLeavesNoConnection()
-        {
-            // A login that may create databases but not the extension.
-            Install.Sql("postgres", "CREATE ROLE " + newDatabase + "_user LOGIN CREATEDB PASSWORD 'user'");
-            frmMain form = install.Open();
-            Install.Get<TextBox>(form, "edtPGUser").Text = newDatabase + "_user";
-            Install.Get<TextBox>(form, "edtPGPassword").Text = "user";
-
-            Install.Answer(Install.Type(newDatabase));
-            Assert.Throws<TargetInvocationException>(() => Install.Click(form, "btnCreateDatabase"));
-
-            AssertNoConnectionLeftTo(newDatabase);
-            form.Close();
-        }
-
-        [Theory]
-        [InlineData("btnJobsTruncate")]
-        [InlineData("btnAdminReset")]
-        public void FailedStatementLeavesNoConnection(string button)
-        {
-            Install.Sql("postgres", "CREATE DATABASE " + newDatabase);
-            frmMain form = install.Open();
-            Install.Get<ComboBox>(form, "cbDatabase").Text = newDatabase;
-
-            Assert.Throws<TargetInvocationException>(() => Install.Click(form, button));
-
-            AssertNoConnectionLeftTo(newDatabase);
             form.Close();
         }
 

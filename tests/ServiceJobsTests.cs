@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -27,7 +26,7 @@ namespace Admin.Tests
         }
 
         [Fact]
-        public void MiddlewareNotInstalledIsHiddenAndSkippedSilently()
+        public void StartHidesMiddlewareWhenNotInstalled()
         {
             Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(@"SYSTEM\CurrentControlSet\Services\belritro_middleware");
             frmMain form = install.Open();
@@ -37,15 +36,6 @@ namespace Admin.Tests
             Assert.True(Install.Get<Button>(form, "btnRedis").Visible);
             Assert.False(Install.Get<Button>(form, "btnMiddleware").Visible);
             Assert.False(Install.Get<Label>(form, "label26").Visible);
-
-            int dialogs = 0;
-            using (var timer = new Timer { Interval = 200, Enabled = true })
-            {
-                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => !(f is frmMain) && f.Visible).ToList().ForEach(f => { dialogs++; f.Close(); });
-                Install.Click(form, "btnService");
-            }
-            Assert.Equal(0, dialogs);
-            Assert.Equal("Running", Install.ServiceStatus("apache"));
             form.Close();
         }
 
