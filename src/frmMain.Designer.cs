@@ -807,7 +807,7 @@ namespace Admin
             this.Name = "frmMain";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "belritro - Administration - V5.10";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.frmMain_Load);
             this.Shown += new System.EventHandler(this.frmMain_Shown);
             this.panel6.ResumeLayout(false);
             this.panel6.PerformLayout();

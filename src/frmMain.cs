@@ -333,7 +333,7 @@ namespace Admin
             if (sc.Status == ServiceControllerStatus.StopPending) oButton.Text = "Warte auf Stop";
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void frmMain_Load(object sender, EventArgs e)
         {
             // Holding Shift while the form loads is the only way to show the license deletion
             // controls. The designer hides them by default.
@@ -826,7 +826,7 @@ namespace Admin
                 ControlService("belritro_postgres", "START", true);
                 ControlService("belritro_redis", "START", true);
 
-                // sParameter was set in Form1_Load, so this writes to the same parameters.ini that
+                // sParameter was set in frmMain_Load, so this writes to the same parameters.ini that
                 // the form shows.
                 WriteIni(sParameter, "parameters", "database_name", sDatabase);
 
