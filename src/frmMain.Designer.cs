@@ -57,7 +57,7 @@ namespace Admin
             this.label27 = new System.Windows.Forms.Label();
             this.btnJobsTruncate = new System.Windows.Forms.Button();
             this.btnMiddleware = new System.Windows.Forms.Button();
-            this.label26 = new System.Windows.Forms.Label();
+            this.labMiddleware = new System.Windows.Forms.Label();
             this.label21 = new System.Windows.Forms.Label();
             this.label24 = new System.Windows.Forms.Label();
             this.btnService = new System.Windows.Forms.Button();
@@ -464,7 +464,7 @@ namespace Admin
             this.tabService.Controls.Add(this.label27);
             this.tabService.Controls.Add(this.btnJobsTruncate);
             this.tabService.Controls.Add(this.btnMiddleware);
-            this.tabService.Controls.Add(this.label26);
+            this.tabService.Controls.Add(this.labMiddleware);
             this.tabService.Controls.Add(this.label21);
             this.tabService.Controls.Add(this.label24);
             this.tabService.Controls.Add(this.btnService);
@@ -541,15 +541,15 @@ namespace Admin
             this.btnMiddleware.UseVisualStyleBackColor = true;
             this.btnMiddleware.Click += new System.EventHandler(this.btnMiddleware_Click);
             // 
-            // label26
+            // labMiddleware
             // 
-            this.label26.AutoSize = true;
-            this.label26.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.label26.Location = new System.Drawing.Point(37, 189);
-            this.label26.Name = "label26";
-            this.label26.Size = new System.Drawing.Size(68, 13);
-            this.label26.TabIndex = 43;
-            this.label26.Text = "Middleware";
+            this.labMiddleware.AutoSize = true;
+            this.labMiddleware.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.labMiddleware.Location = new System.Drawing.Point(37, 189);
+            this.labMiddleware.Name = "labMiddleware";
+            this.labMiddleware.Size = new System.Drawing.Size(68, 13);
+            this.labMiddleware.TabIndex = 43;
+            this.labMiddleware.Text = "Middleware";
             // 
             // label21
             // 
@@ -883,7 +883,7 @@ namespace Admin
         private System.Windows.Forms.Button btnDBCheck;
         private System.Windows.Forms.Button btnAdminReset;
         private System.Windows.Forms.Button btnMiddleware;
-        private System.Windows.Forms.Label label26;
+        private System.Windows.Forms.Label labMiddleware;
         private System.Windows.Forms.ComboBox cbDatabase;
         private System.Windows.Forms.Button btnDatabaseList;
         private System.Windows.Forms.Label label27;

@@ -310,7 +310,7 @@ namespace Admin
             catch
             {
                 btnMiddleware.Visible = false;
-                label26.Visible = false;
+                labMiddleware.Visible = false;
             }
         }
 

@@ -35,7 +35,7 @@ namespace Admin.Tests
 
             Assert.True(Install.Get<Button>(form, "btnRedis").Visible);
             Assert.False(Install.Get<Button>(form, "btnMiddleware").Visible);
-            Assert.False(Install.Get<Label>(form, "label26").Visible);
+            Assert.False(Install.Get<Label>(form, "labMiddleware").Visible);
             form.Close();
         }
 
