@@ -741,7 +741,7 @@ namespace Admin
         /// Any failure to open counts as "does not exist", including wrong credentials or a stopped
         /// server. The caller may then go on and try to create the database.
         /// </summary>
-        private bool DatabaseExsists(string sDatabase)
+        private bool DatabaseExists(string sDatabase)
         {
             bool result = false;
             try
@@ -802,7 +802,7 @@ namespace Admin
                 string sDatabase = "belritro_001";
                 if (InputBox("Neue Datenbank", "Name:", ref sDatabase) == DialogResult.OK)
                 {
-                    if (DatabaseExsists(sDatabase))
+                    if (DatabaseExists(sDatabase))
                     {
                         MessageBox.Show("Datenbank existiert bereits!");
                         return;
@@ -981,7 +981,7 @@ namespace Admin
                     // identifier keeps its case. A mixed-case name would then need quoting in
                     // every later connection and query.
                     sRestoreDB=sRestoreDB.ToLower();
-                    if (DatabaseExsists(sRestoreDB))
+                    if (DatabaseExists(sRestoreDB))
                     {
                         MessageBox.Show("Datenbank existiert bereits!");
                         return;
