@@ -60,7 +60,7 @@ namespace Admin
         public bool ControlService(string sService, string sCommand, bool bSilent)
         {
             bool result = false;
-            ServiceController sc = new ServiceController(sService); ;
+            ServiceController sc = new ServiceController(sService);
             try
             {
                 if ((sCommand == "START") && (sc.Status == ServiceControllerStatus.Stopped))
@@ -321,7 +321,7 @@ namespace Admin
         /// </summary>
         private static void ServiceStateToButton(string sService, Button oButton)
         {
-            ServiceController sc = new ServiceController(sService); ;
+            ServiceController sc = new ServiceController(sService);
 
             if (sc.Status == ServiceControllerStatus.Stopped) oButton.Text = "Beendet";
             if (sc.Status == ServiceControllerStatus.Running) oButton.Text = "Gestartet";
@@ -731,9 +731,7 @@ namespace Admin
                 sServer, sPort, sUser, sPassword, sDatabase);
 
             // Making connection with Npgsql provider
-            NpgsqlConnection conn = new NpgsqlConnection(connectionString);
-
-            return conn;
+            return new NpgsqlConnection(connectionString);
 
         }
 
@@ -774,7 +772,6 @@ namespace Admin
             cmd.CommandText = "CREATE DATABASE \"" + sDatabase.Replace("\"", "\"\"") + "\"";
             cmd.ExecuteNonQuery();
             conn.Close();
-            conn = null;
 
             conn = CreateConnection(edtPGServer.Text, edtPGPort.Text, edtPGUser.Text, edtPGPassword.Text, sDatabase);
             conn.Open();
@@ -1246,12 +1243,9 @@ namespace Admin
             }
             else
             {
-                int i = 1;
-
-                if (args.Length > i)
+                if (args.Length > 1)
                 {
-                    BackupPath = args[i];
-                    i++;
+                    BackupPath = args[1];
                 }
 
             }
